@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class BulletPenetration : MonoBehaviour {
+	public int penetrateValue = 1;
+}
