@@ -352,7 +352,7 @@ public class gunfire : MonoBehaviour {
 						//盒子隐藏
 						hits[i].collider.gameObject.SetActive(false);
 						// The roll is 1 to 100, compared against the cumulative thresholds from
-						// defineInboxpercents.
+						// defineInboxpercents; each gift takes the rolls up to and including its own.
 						int r = Random.Range(1, 101);
 
 						
@@ -360,19 +360,19 @@ public class gunfire : MonoBehaviour {
 						if(r <= ammop)
 						{
 							hits[i].collider.transform.parent.FindChild("ammo").gameObject.SetActive(true);
-						}else if(r < doublep)
+						}else if(r <= doublep)
 						{
 							hits[i].collider.transform.parent.FindChild("doubleScore").gameObject.SetActive(true);
-						}else if(r < shieldp)
+						}else if(r <= shieldp)
 						{
 							hits[i].collider.transform.parent.FindChild("shield").gameObject.SetActive(true);
-						}else if(r < bombp)
+						}else if(r <= bombp)
 						{
 							hits[i].collider.transform.parent.FindChild("bomb").gameObject.SetActive(true);
-						}else if(r < medicinep)
+						}else if(r <= medicinep)
 						{
 							hits[i].collider.transform.parent.FindChild("medicine").gameObject.SetActive(true);
-						}else if(r < moneyp)
+						}else if(r <= moneyp)
 						{
 							if(PlayerPrefs.GetInt("isbigmoney",0) == 0)
 							{
