@@ -275,7 +275,7 @@ public static class GameScene {
 		Make.Box(head, Make.Shootable, "head", Vector3.zero, new Vector3(0.6f, 0.6f, 0.5f));
 		head.AddComponent<BulletPenetration>();
 		throwknife thrower = enemy.AddComponent<throwknife>();
-		thrower.knifepoint = Make.Obj("knifepoint", enemy, 0, 1.5f, 0.7f).transform;
+		thrower.knifepoint = Make.Obj("knifepoint", enemy, 0, 1.5f, 1f).transform;
 		thrower.knifepoint_1 = thrower.knifepoint;
 		thrower.knife = knife;
 		thrower.throwSound = Make.Clip("throw");

@@ -82,16 +82,10 @@ public static class Host {
 		Engine.Tap(p.x + Screen.width / 2, p.y + Screen.height / 2);
 	}
 
-	public static void Show() {
-		Console.WriteLine("level " + Application.loadedLevel);
-		GameObject anchor = GameObject.Find("UI Root (2D)/Anchor");
-		if(anchor == null || Application.loadedLevel != 1)
-		{
-			return;
-		}
-		// A panel is on screen when it is active and its first active child is.
+	// The panels on screen: active, with their first active child on screen.
+	public static List<string> Panels() {
 		List<string> panels = new List<string>();
-		foreach(UIPanel panel in anchor.GetComponentsInChildren<UIPanel>())
+		foreach(UIPanel panel in GameObject.Find("UI Root (2D)/Anchor").GetComponentsInChildren<UIPanel>())
 		{
 			Transform first = panel.transform.Cast<Transform>().FirstOrDefault(c => c.gameObject.activeSelf);
 			if(first != null && OnScreen(first.position))
@@ -99,7 +93,16 @@ public static class Host {
 				panels.Add(panel.name);
 			}
 		}
-		Console.WriteLine("panels: " + string.Join(" ", panels));
+		return panels;
+	}
+
+	public static void Show() {
+		Console.WriteLine("level " + Application.loadedLevel);
+		if(Application.loadedLevel != 1)
+		{
+			return;
+		}
+		Console.WriteLine("panels: " + string.Join(" ", Panels()));
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "coins {0}  health {1}  ammo {2}/{3}  score {4}  kills {5}  headshots {6}",
 			playerstate.jinqian, playerstate.health, playerstate.ammoleft, playerstate.ammo, playerstate.score, playerstate.killedTotal, playerstate.headshot));
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "rapid fire {0:0.0}s  double score {1:0.0}s  shield {2:0.0}s",
@@ -124,7 +127,7 @@ public static class Host {
 			chooseLRrotate sign = go.GetComponent<chooseLRrotate>();
 			if(parts != "")
 			{
-				Console.WriteLine(go.name + (zombie != null ? " hp " + zombie.hitPoints : "") + (sign != null ? (sign.isLeft ? " left" : " right") : "") + ":" + parts);
+				Console.WriteLine(go.name + (zombie != null ? (zombie.isDead ? " dead" : " hp " + zombie.hitPoints) : "") + (sign != null ? (sign.isLeft ? " left" : " right") : "") + ":" + parts);
 			}
 		}
 	}

@@ -1,7 +1,7 @@
 // The frame loop that stands in for Unity's player (not Unity API). The start and the tests drive
 // it: they register level builders, load a level, feed a tap or a key, and run frames of 1/60 s.
-// Each frame: Start for scripts not yet started, Update, due Invokes, coroutines, rigidbodies and
-// their collisions, due Destroys, then the level load.
+// Each frame: Start for scripts not yet started, rigidbodies and their collisions, Update, due
+// Invokes, coroutines, due Destroys, then the level load.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -127,6 +127,14 @@ namespace UnityEngine
 					Call(b, "Start", null);
 				}
 			}
+			if (Time.deltaTime > 0) {
+				foreach (Rigidbody body in bodies.ToArray()) {
+					if (!body.destroyed && body.gameObject.activeInHierarchy) {
+						body.Step(Time.deltaTime);
+						Touch(body);
+					}
+				}
+			}
 			foreach (MonoBehaviour b in behaviours.ToArray()) {
 				if (Runs(b) && b.started) {
 					Call(b, "Update", null);
@@ -143,14 +151,6 @@ namespace UnityEngine
 					routines.Remove(r);
 				} else if (r.wait is AsyncOperation op ? op.isDone : r.wait is float t ? Time.time >= t : frame > r.frame) {
 					Step(r);
-				}
-			}
-			if (Time.deltaTime > 0) {
-				foreach (Rigidbody body in bodies.ToArray()) {
-					if (!body.destroyed && body.gameObject.activeInHierarchy) {
-						body.Step(Time.deltaTime);
-						Touch(body);
-					}
 				}
 			}
 			foreach (KeyValuePair<Object, float> d in destroys.ToArray()) {
