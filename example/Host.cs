@@ -60,8 +60,9 @@ public static class Host {
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}
 
+	// Within the screen, up to its edges, where the anchored HUD buttons sit.
 	static bool OnScreen(Vector3 p) {
-		return Mathf.Abs(p.x) <= Screen.width / 2 && Mathf.Abs(p.y) <= Screen.height / 2;
+		return Mathf.Abs(p.x) < Screen.width / 2 + 1 && Mathf.Abs(p.y) < Screen.height / 2 + 1;
 	}
 
 	// A press lands on a button that is on screen and takes presses, and calls its method as NGUI would.

@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts the game as the start does, from no saved data, and drives it with the player's commands.
+// Starts the game as the start does, from no saved data, and drives it with a player's commands.
 public class Play : IDisposable {
 	protected readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
@@ -16,12 +16,16 @@ public class Play : IDisposable {
 		File.Delete("playerprefs.txt");
 		Host.Start();
 		UnityEngine.Random.seed = 7;
-		Do("wait 1.5");
-		GameManager.self.dataReset();
 	}
 
 	public void Dispose() {
 		Console.SetOut(console);
+	}
+
+	// The menu of level 1, with what an earlier test left of a round cleared, as a new start has it.
+	protected static void Menu() {
+		Do("wait 1.5");
+		GameManager.self.dataReset();
 	}
 
 	protected static void Do(params string[] commands) {
@@ -31,23 +35,62 @@ public class Play : IDisposable {
 		}
 	}
 
+	protected static void StartRound() {
+		Menu();
+		Do("press gamePlay", "wait 1", "press goneTemporaryShop", "wait 4");
+	}
+
 	protected static GameObject Find(string name) {
-		return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+		return Engine.Objects.LastOrDefault(o => o.name == name && o.activeInHierarchy);
 	}
 
-	protected static T Scene<T>() where T : class {
-		return Engine.Objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+	protected static GameObject Template(string name) {
+		return Engine.Objects.First(o => o.name == name && o.transform.parent != null && o.transform.parent.name == "Prefabs");
 	}
 
-	// The screen point of a collider's center, where a tap aims at it.
+	protected static bool Panels(params string[] panels) {
+		return Host.Panels().Where(p => p != "PanelTips").SequenceEqual(panels);
+	}
+
+	protected static void Until(Func<bool> done) {
+		for(int i = 0; i < 1800 && !done(); i++)
+		{
+			Engine.Frame();
+		}
+	}
+
+	// Only this template comes, at this left point, until one more of it is there.
+	protected static GameObject Enemy(string template, string point) {
+		SceneManager.self.zombies = new GameObject[] { Template(template) };
+		SceneManager.self.leftPoints = new Transform[] { GameObject.Find("Routes/" + point).transform };
+		SceneManager.self.chooseLeft();
+		GameManager.self.minimumCreatePercent = 100;
+		return Spawned(template + "(Clone)");
+	}
+
+	protected static GameObject Special(GameObject template) {
+		SceneManager.self.specials = new GameObject[] { template };
+		GameManager.self.specialPercentStep = 1000;
+		return Spawned(template.name + "(Clone)");
+	}
+
+	static GameObject Spawned(string name) {
+		int before = Engine.Objects.Count(o => o.name == name);
+		GameManager.self.createPercentStep = 0;
+		Until(() => Engine.Objects.Count(o => o.name == name) > before);
+		GameManager.self.minimumCreatePercent = 0;
+		GameManager.self.specialPercentStep = 0;
+		return Engine.Objects.Last(o => o.name == name);
+	}
+
+	// A tap on the screen point of a collider's center, or of a point in the object's own axes.
 	protected static void Shoot(GameObject target) {
 		BoxCollider box = target.GetComponent<BoxCollider>();
-		Vector3 s = SceneManager.self.player.GetComponentInChildren<Camera>().WorldToScreenPoint(box.transform.position + box.transform.rotation * box.center);
-		Do(FormattableString.Invariant($"tap {s.x} {s.y}"));
+		Shoot(target, box.center);
 	}
 
-	// Play, close the pre-round shop, and wait out the countdown.
-	protected static void StartRound() {
-		Do("press gamePlay", "wait 1", "press goneTemporaryShop", "wait 3");
+	protected static void Shoot(GameObject target, Vector3 local) {
+		Vector3 s = SceneManager.self.player.GetComponentInChildren<Camera>().WorldToScreenPoint(target.transform.position + target.transform.rotation * local);
+		Do(FormattableString.Invariant($"tap {s.x} {s.y}"));
 	}
 }
