@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -68,19 +69,20 @@ public class Play : IDisposable {
 		return Spawned(template + "(Clone)");
 	}
 
-	protected static GameObject Special(GameObject template) {
+	protected static GameObject Special(GameObject template, string point = "special2") {
 		SceneManager.self.specials = new GameObject[] { template };
+		SceneManager.self.specialPoints = new Transform[] { GameObject.Find("Routes/" + point).transform };
 		GameManager.self.specialPercentStep = 1000;
 		return Spawned(template.name + "(Clone)");
 	}
 
 	static GameObject Spawned(string name) {
-		int before = Engine.Objects.Count(o => o.name == name);
+		HashSet<GameObject> before = new HashSet<GameObject>(Engine.Objects.Where(o => o.name == name));
 		GameManager.self.createPercentStep = 0;
-		Until(() => Engine.Objects.Count(o => o.name == name) > before);
+		Until(() => Engine.Objects.Any(o => o.name == name && !before.Contains(o)));
 		GameManager.self.minimumCreatePercent = 0;
 		GameManager.self.specialPercentStep = 0;
-		return Engine.Objects.Last(o => o.name == name);
+		return Engine.Objects.First(o => o.name == name && !before.Contains(o));
 	}
 
 	// A tap on the screen point of a collider's center, or of a point in the object's own axes.
