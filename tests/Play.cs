@@ -36,8 +36,10 @@ public class Play : IDisposable {
 		}
 	}
 
+	// A round in which specials come only when a test asks for them.
 	protected static void StartRound() {
 		Menu();
+		GameManager.self.specialPercentStep = 0;
 		Do("press gamePlay", "wait 1", "press goneTemporaryShop", "wait 4");
 	}
 

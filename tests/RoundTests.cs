@@ -28,6 +28,7 @@ public class RoundTests : Play {
 	public void PercentsAndKnifeSpeedRiseOverTheRoundCappedAt100() {
 		StartRound();
 		GameManager.self.minimumCreatePercent = 95;
+		GameManager.self.specialPercentStep = 2;
 		Do("wait 10");
 		Assert.Equal(100f, playerstate.zombieCreateProbability);
 		Assert.InRange(playerstate.zombieThrowProbability, 41f, 45f);

@@ -53,7 +53,7 @@ public class SpecialsTests : Play {
 		Shoot(Open("bigmoney"));
 		Assert.Equal(30, playerstate.jinqian);
 		Assert.Equal(30, PlayerPrefs.GetInt("jinqian", 0));
-		Assert.Equal(boxes + 7, playerstate.boxTotal);
+		Assert.Equal(boxes + 8, playerstate.boxTotal);
 	}
 
 	[Fact]
