@@ -22,11 +22,16 @@ namespace UnityEngine
 			return Mathf.Abs(l.x) <= size.x / 2 && Mathf.Abs(l.y) <= size.y / 2 && Mathf.Abs(l.z) <= size.z / 2;
 		}
 
+		internal Vector3 Center()
+		{
+			return transform.position + transform.rotation * center;
+		}
+
 		// The center and the eight corners, in the world.
 		internal Vector3[] Points()
 		{
 			Vector3[] points = new Vector3[9];
-			points[8] = transform.position + transform.rotation * center;
+			points[8] = Center();
 			for (int i = 0; i < 8; i++) {
 				Vector3 corner = new Vector3((i & 1) == 0 ? -size.x : size.x, (i & 2) == 0 ? -size.y : size.y, (i & 4) == 0 ? -size.z : size.z) / 2;
 				points[i] = transform.position + transform.rotation * (center + corner);

@@ -213,12 +213,13 @@ namespace UnityEngine
 				if (!mine.Live) {
 					continue;
 				}
+				Vector3 center = mine.Center();
 				foreach (BoxCollider other in colliders.ToArray()) {
 					if (!other.Live || Within(other.transform, body.transform) || touching.Contains((other, mine))) {
 						continue;
 					}
 					float reach = mine.size.magnitude / 2 + other.size.magnitude / 2;
-					bool now = (mine.Points()[8] - other.Points()[8]).sqrMagnitude <= reach * reach && mine.Overlaps(other);
+					bool now = (center - other.Center()).sqrMagnitude <= reach * reach && mine.Overlaps(other);
 					if (!now) {
 						touching.Remove((mine, other));
 					} else if (touching.Add((mine, other))) {
