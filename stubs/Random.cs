@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public static float Range(float min, float max)
 		{
-			return min + (float)rng.NextDouble() * (max - min);
+			return min + rng.Next(0, 1000001) / 1000000f * (max - min);
 		}
 
 		public static Quaternion rotation {

@@ -144,6 +144,9 @@ public class SpecialsTests : Play {
 	public void ShotRouteSignPicksTheSideThatLaterEnemiesComeFrom() {
 		StartRound();
 		GameObject sign = Special(Engine.Objects.First(o => o.name == "chooseLR" && !o.GetComponent<chooseLRrotate>().isLeft));
+		float turn = sign.transform.rotation.z;
+		Do("wait 0.2");
+		Assert.NotEqual(turn, sign.transform.rotation.z);
 		Shoot(sign);
 		Do("wait 0.1");
 		Assert.True(sign == null);
