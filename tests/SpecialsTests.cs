@@ -144,9 +144,9 @@ public class SpecialsTests : Play {
 	public void ShotRouteSignPicksTheSideThatLaterEnemiesComeFrom() {
 		StartRound();
 		GameObject sign = Special(Engine.Objects.First(o => o.name == "chooseLR" && !o.GetComponent<chooseLRrotate>().isLeft));
-		float turn = sign.transform.rotation.z;
+		Vector3 up = sign.transform.up;
 		Do("wait 0.2");
-		Assert.NotEqual(turn, sign.transform.rotation.z);
+		Assert.NotEqual(up, sign.transform.up);
 		Shoot(sign);
 		Do("wait 0.1");
 		Assert.True(sign == null);
