@@ -163,6 +163,7 @@ namespace UnityEngine
 			behaviours.RemoveAll(o => o.destroyed);
 			colliders.RemoveAll(o => o.destroyed);
 			bodies.RemoveAll(o => o.destroyed);
+			touching.RemoveWhere(p => p.Item1.destroyed || p.Item2.destroyed);
 			Input.tapped = false;
 			Input.key = KeyCode.None;
 			if (loadingLevel != null) {
