@@ -186,11 +186,7 @@ public static class GameScene {
 		GameObject routes = Make.Obj("Routes", null, 0, 0, 0);
 		spawner.leftPoints = new Transform[] { Point(routes, "left1", -2, 8, false), Point(routes, "left2", -3, 12, false), Point(routes, "left3", -5.5f, 10, true) };
 		spawner.rightPoints = new Transform[] { Point(routes, "right1", 2, 8, false), Point(routes, "right2", 3, 12, false), Point(routes, "right3", 5.5f, 10, true) };
-		spawner.specialPoints = new Transform[] { Point(routes, "special1", -3.5f, 6, false), Point(routes, "special2", 0, 7, false), Point(routes, "special3", 3.5f, 6, false) };
-		foreach(Transform point in spawner.specialPoints)
-		{
-			point.position += new Vector3(0, 0.6f, 0);
-		}
+		spawner.specialPoints = new Transform[] { Facing(routes, "special1", -3.5f, 0.6f, 6).transform, Facing(routes, "special2", 0, 0.6f, 7).transform, Facing(routes, "special3", 3.5f, 0.6f, 6).transform };
 
 		GameObject knifeObject = Make.Obj("knife", prefabs, 0, 0, 0);
 		Make.Box(knifeObject, Make.Knife, "knife", Vector3.zero, new Vector3(0.4f, 0.4f, 0.6f));
@@ -235,11 +231,17 @@ public static class GameScene {
 		return icon;
 	}
 
-	// A spawn point faces the player; its begin child is where an enemy starts: under the floor, or
+	// A place that faces the player, who stands at the origin.
+	static GameObject Facing(GameObject routes, string name, float x, float y, float z) {
+		GameObject place = Make.Obj(name, routes, x, y, z);
+		place.transform.rotation = Quaternion.LookRotation(new Vector3(-x, 0, -z));
+		return place;
+	}
+
+	// A spawn point's begin child is where an enemy starts: under the floor, or
 	// lying on its back on a point where it flips up (isFanqi).
 	static Transform Point(GameObject routes, string name, float x, float z, bool fanqi) {
-		GameObject point = Make.Obj(name, routes, x, 0, z);
-		point.transform.rotation = Quaternion.LookRotation(new Vector3(-x, 0, -z));
+		GameObject point = Facing(routes, name, x, 0, z);
 		zombieinfo info = point.AddComponent<zombieinfo>();
 		info.isFanqi = fanqi;
 		GameObject begin = Make.Obj(name, point, 0, fanqi ? 0 : -2.6f, 0);

@@ -137,9 +137,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
-			if (!Receive(methodName, value) && options == SendMessageOptions.RequireReceiver) {
-				Debug.Log("SendMessage " + methodName + " has no receiver!");
-			}
+			Report(Receive(methodName, value), methodName, options);
 		}
 
 		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
@@ -148,6 +146,11 @@ namespace UnityEngine
 			for (Transform t = ownTransform; t != null; t = t.parent) {
 				received |= t.gameObject.Receive(methodName, value);
 			}
+			Report(received, methodName, options);
+		}
+
+		static void Report(bool received, string methodName, SendMessageOptions options)
+		{
 			if (!received && options == SendMessageOptions.RequireReceiver) {
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
 			}
