@@ -99,11 +99,38 @@ public static class Host {
 
 	public static void Show() {
 		Console.WriteLine("level " + Application.loadedLevel);
+		if(Application.loadedLevel == 0)
+		{
+			YLUIManager loading = GameObject.Find("UI Root (2D)/Loading").GetComponent<YLUIManager>();
+			Console.WriteLine("loading bar " + loading.loadingBullet.width + "  rider " + loading.aGuyOnAHourse.transform.Cast<Transform>().First(t => t.gameObject.activeSelf).name);
+		}
 		if(Application.loadedLevel != 1)
 		{
 			return;
 		}
 		Console.WriteLine("panels: " + string.Join(" ", Panels()));
+		// What each panel on screen says: its labels, its upgrade bars and the no-bullet tip that shows.
+		foreach(string name in Panels())
+		{
+			GameObject panel = GameObject.Find("UI Root (2D)/Anchor/" + name);
+			string says = "";
+			foreach(UILabel label in panel.GetComponentsInChildren<UILabel>())
+			{
+				says += "  " + label.name + "=" + label.text;
+			}
+			foreach(UISprite bar in panel.GetComponentsInChildren<UISprite>().Where(s => s.name.EndsWith("Bar")))
+			{
+				says += "  " + bar.name + "=" + bar.width;
+			}
+			foreach(Transform tip in panel.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("noBullet")))
+			{
+				says += "  " + tip.name;
+			}
+			if(says != "")
+			{
+				Console.WriteLine(name + ":" + says);
+			}
+		}
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "coins {0}  health {1}  ammo {2}/{3}  score {4}  kills {5}  headshots {6}",
 			playerstate.jinqian, playerstate.health, playerstate.ammoleft, playerstate.ammo, playerstate.score, playerstate.killedTotal, playerstate.headshot));
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "rapid fire {0:0.0}s  double score {1:0.0}s  shield {2:0.0}s",
