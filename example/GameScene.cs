@@ -128,7 +128,7 @@ public static class GameScene {
 		ui.reliveLabel = Make.Label(relive, "price", 0, 40);
 		Make.Button(relive, "ifreliveYes", -100, -60, ui, "ifreliveYes");
 		Make.Button(relive, "ifreliveNo", 100, -60, ui, "ifreliveNo");
-		Make.Label(Panel(anchor, "Panel321Shoot", 0, out ui.panel321Shoot), "321", 0, 0);
+		Make.Obj("321", Panel(anchor, "Panel321Shoot", 0, out ui.panel321Shoot), 0, 0, 0);
 		ui.panel321Shoot.gameObject.SetActive(false);
 		Make.Obj("PanelTips", anchor, 0, 0, 0).AddComponent<UIPanel>();
 
