@@ -84,17 +84,21 @@ public static class Host {
 	}
 
 	// The panels on screen: active, with their first active child on screen.
-	public static List<string> Panels() {
-		List<string> panels = new List<string>();
+	static List<UIPanel> PanelsOnScreen() {
+		List<UIPanel> panels = new List<UIPanel>();
 		foreach(UIPanel panel in GameObject.Find("UI Root (2D)/Anchor").GetComponentsInChildren<UIPanel>())
 		{
 			Transform first = panel.transform.Cast<Transform>().FirstOrDefault(c => c.gameObject.activeSelf);
 			if(first != null && OnScreen(first.position))
 			{
-				panels.Add(panel.name);
+				panels.Add(panel);
 			}
 		}
 		return panels;
+	}
+
+	public static List<string> Panels() {
+		return PanelsOnScreen().Select(p => p.name).ToList();
 	}
 
 	public static void Show() {
@@ -108,11 +112,11 @@ public static class Host {
 		{
 			return;
 		}
-		Console.WriteLine("panels: " + string.Join(" ", Panels()));
+		List<UIPanel> panels = PanelsOnScreen();
+		Console.WriteLine("panels: " + string.Join(" ", panels.Select(p => p.name)));
 		// What each panel on screen says: its labels, its upgrade bars and the no-bullet tip that shows.
-		foreach(string name in Panels())
+		foreach(UIPanel panel in panels)
 		{
-			GameObject panel = GameObject.Find("UI Root (2D)/Anchor/" + name);
 			string says = "";
 			foreach(UILabel label in panel.GetComponentsInChildren<UILabel>())
 			{
@@ -128,7 +132,7 @@ public static class Host {
 			}
 			if(says != "")
 			{
-				Console.WriteLine(name + ":" + says);
+				Console.WriteLine(panel.name + ":" + says);
 			}
 		}
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "coins {0}  health {1}  ammo {2}/{3}  score {4}  kills {5}  headshots {6}",
