@@ -15,7 +15,7 @@ public class InBoxSkill : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		inboxToCam = transform.position - maincam.position;
-		Vector3.ClampMagnitude(inboxToCam, 1.0f);
+		inboxToCam = Vector3.ClampMagnitude(inboxToCam, 1.0f);
 		delaytime += Time.deltaTime;
 		if( delaytime > 0.3f && Mathf.Abs(Vector3.Dot(transform.up, inboxToCam)) <= 0.2f)
 		{

@@ -80,13 +80,12 @@ public class UIManager : MonoBehaviour
         }
         // Yinying's alpha eases toward depthofYinying by 1.5 per fixed step, clamped to 0..1. A
         // show method sets the target to 1 to dim the scene behind a modal panel, and a gone
-        // method sets it to 0 to clear it. Because the else branch also runs when alpha equals the
-        // target, a target of 1 simply stays at 1 through the clamp.
+        // method sets it to 0 to clear it. At the target, alpha stays as it is.
         if (Yinying.GetComponent<AnimatedAlpha>().alpha > depthofYinying)
         {
             Yinying.GetComponent<AnimatedAlpha>().alpha = Mathf.Clamp(Yinying.GetComponent<AnimatedAlpha>().alpha - 1.5f * Time.fixedDeltaTime, 0.0f, 1.0f);
         }
-        else
+        else if (Yinying.GetComponent<AnimatedAlpha>().alpha < depthofYinying)
         {
             Yinying.GetComponent<AnimatedAlpha>().alpha = Mathf.Clamp(Yinying.GetComponent<AnimatedAlpha>().alpha + 1.5f * Time.fixedDeltaTime, 0.0f, 1.0f);
         }
@@ -224,8 +223,7 @@ public class UIManager : MonoBehaviour
     }
     public void pauseHome()
     {
-        // Run is not called here, because GameManager.Pause was already handled while on the pause
-        // screen.
+        // Run is not called here, because dataReset already calls it.
         GameManager.self.dataReset();
         pausePanelGone();
         playPanelShow();
@@ -541,14 +539,14 @@ public class UIManager : MonoBehaviour
     {
         depthofYinying = 1;
         UIMove(0, 0, panelGift.gameObject);
-        foreach (BoxCollider col in panelShop.GetComponentsInChildren<BoxCollider>())
+        foreach (BoxCollider col in panelGift.GetComponentsInChildren<BoxCollider>())
             col.enabled = true;
     }
     void giftPanelGone()
     {
         depthofYinying = 0;
         UIMove(0, 480, 0.2f, panelGift.gameObject);
-        foreach (BoxCollider col in panelShop.GetComponentsInChildren<BoxCollider>())
+        foreach (BoxCollider col in panelGift.GetComponentsInChildren<BoxCollider>())
             col.enabled = false;
     }
 

@@ -231,6 +231,9 @@ public class gunfire : MonoBehaviour {
 		noBullet_1.SetActive(false);
 		noBullet_2.SetActive(false);
 		isloading = true;
+		// A chain left over from an earlier reload stops, so that only one chain adds bullets.
+		CancelInvoke("PlayReload");
+		StopCoroutine("reload");
 		// The first bullet only arrives after reloadtime. Later bullets each come another
 		// reloadtime apart.
 		Invoke("PlayReload",reloadtime);
@@ -260,6 +263,13 @@ public class gunfire : MonoBehaviour {
 			{
 				StopCoroutine("reload");
 			}
+		}
+		else
+		{
+			// While the game is not running, the reload waits a frame at a time, and goes on when
+			// the game runs again.
+			yield return null;
+			StartCoroutine("reload");
 		}
 	}
 	

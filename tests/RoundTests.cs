@@ -144,6 +144,17 @@ public class RoundTests : Play {
 		Assert.Equal(6, Find("danjia").GetComponentsInChildren<UISprite>().Length);
 		Do("wait 1");
 		Assert.Equal(6, playerstate.ammoleft);
+		// A knife kills the player in the frame that the next bullet is due; after a revive the
+		// reload goes on.
+		playerstate.health = 1;
+		playerstate.jinqian = 100;
+		Do("tap 400 400", "tap 400 400", "tap 400 400", "tap 400 400", "tap 400 400", "tap 400 400", "press reloadForButton", "wait 0.15");
+		Object.Instantiate(Template("knife").GetComponent<Rigidbody>(), new Vector3(0, 1.6f, 2.5f), Quaternion.identity);
+		Do("wait 1");
+		Assert.True(GameManager.playerdead);
+		Assert.Equal(0, playerstate.ammoleft);
+		Do("press ifreliveYes", "wait 1");
+		Assert.Equal(2, playerstate.ammoleft);
 	}
 
 	[Fact]

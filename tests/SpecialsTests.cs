@@ -49,7 +49,11 @@ public class SpecialsTests : Play {
 		Shoot(Open("medicine"));
 		Shoot(Open("medicine"));
 		Assert.Equal(3f, playerstate.health);
-		Shoot(Open("money"));
+		// The coin turns to its next face as soon as it is near edge-on to the camera above it.
+		GameObject coin = Open("money");
+		Do("wait 0.35");
+		Assert.False(coin.activeSelf);
+		Shoot(coin);
 		Shoot(Open("bigmoney"));
 		Assert.Equal(30, playerstate.jinqian);
 		Assert.Equal(30, PlayerPrefs.GetInt("jinqian", 0));
