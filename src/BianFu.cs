@@ -7,7 +7,7 @@ public class BianFu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		float ran =(float) Random.Range(0,(int)(transform.GetComponent<ZombieDamageReceiver>().beforeTrans.GetComponent<zombieinfo>().zombieMoveTime*10))*0.1f;
+		float ran = Random.Range(0,(int)(transform.GetComponent<ZombieDamageReceiver>().beforeTrans.GetComponent<zombieinfo>().zombieMoveTime*10))*0.1f;
 
 		Invoke("BianfuSkill",ran);
 	}

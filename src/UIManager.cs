@@ -602,7 +602,6 @@ public class UIManager : MonoBehaviour
     void UIMove(float desX, float desY, GameObject obj)
     {
         Hashtable moveArgs = new Hashtable();
-        moveArgs.Clear();
         moveArgs.Add("x", desX);
         moveArgs.Add("y", desY);
         moveArgs.Add("time", 0.6f);
@@ -611,7 +610,6 @@ public class UIManager : MonoBehaviour
     void UIMove(float desX, float desY, float moveTime, GameObject obj)
     {
         Hashtable moveArgs = new Hashtable();
-        moveArgs.Clear();
         moveArgs.Add("x", desX);
         moveArgs.Add("y", desY);
         moveArgs.Add("time", moveTime);

@@ -70,11 +70,10 @@ public class ZombieDamageReceiver : MonoBehaviour
 	}
 	void zombieMoveback()
 	{
-		if(beforeTrans != null && !gameObject.GetComponent<ZombieDamageReceiver>().isDead)
+		if(beforeTrans != null && !isDead)
 		{
 		Vector3 begin = beforeTrans.FindChild(beforeTrans.name).position;
-		Vector3 dest = new Vector3(begin.x, begin.y, begin.z);
-		zombieMoveTo(dest, beforeTrans.GetComponent<zombieinfo>().zombieMoveTime);
+		zombieMoveTo(begin, beforeTrans.GetComponent<zombieinfo>().zombieMoveTime);
 		}
 		
 	}
@@ -136,7 +135,7 @@ public class ZombieDamageReceiver : MonoBehaviour
 			return;
 		}
 
-        int damage = ((int)Arr[0]);
+        int damage = (int)Arr[0];
 		hitPoints-=damage;
 		
 		if(hitPoints<=0.0)
@@ -232,7 +231,7 @@ public class ZombieDamageReceiver : MonoBehaviour
 		{
 			
 		int i = Random.Range(1,6);
-		audio.clip = deathSound[(i-1)];
+		audio.clip = deathSound[i-1];
 		audio.volume = 1.0f;
 		audio.Play();
 		}
@@ -255,7 +254,7 @@ public class ZombieDamageReceiver : MonoBehaviour
 			Instantiate(thunderbolt, transform.position, transform.rotation);
 		}
 		GameObject guaiwu = transform.FindChild("guaiwu").gameObject;
-		Animation guaiwuAni = (Animation)guaiwu.animation;
+		Animation guaiwuAni = guaiwu.animation;
 		int i= Random.Range(1,4);
 		guaiwuAni["idle" + i.ToString()].speed = 1.5f;
 		guaiwuAni.Play("idle" + i.ToString());

@@ -184,7 +184,7 @@ public class gunfire : MonoBehaviour {
 				isloading = false;
 				// Turns the crosshair's 800x480 position back into screen pixels for the camera
 				// ray. This undoes the mapping done in Update.
-				fcross = new Vector2((firecross.transform.localPosition.x * (Screen.width / 800f) + Screen.width / 2),(firecross.transform.localPosition.y * (Screen.height / 480f) + Screen.height / 2));;
+				fcross = new Vector2(firecross.transform.localPosition.x * (Screen.width / 800f) + Screen.width / 2, firecross.transform.localPosition.y * (Screen.height / 480f) + Screen.height / 2);
 				FireOneBullet(fcross);
 				
 				// With no power-up running, the plain shot sound plays. Otherwise the power-up
@@ -320,9 +320,8 @@ public class gunfire : MonoBehaviour {
 		int layer3 = 16384;
 		int raylayer = layer1 + layer2 + layer3;
 		
-		RaycastHit[] hits;
 		Ray ray = weaponCam.ScreenPointToRay(fc);
-		hits = Physics.RaycastAll(ray, 100f, raylayer);
+		RaycastHit[] hits = Physics.RaycastAll(ray, 100f, raylayer);
 		
 		
 		//根据碰撞点的远近距离调整碰撞序列
@@ -491,8 +490,7 @@ public class gunfire : MonoBehaviour {
 					break;
 				}else if(hits[i].collider.tag == "head")
 				{
-					Vector3 b = hits[i].point;
-					hits[i].collider.SendMessageUpwards("HeadShotDead",b);
+					hits[i].collider.SendMessageUpwards("HeadShotDead",hits[i].point);
 				}
 				// Reached for any tag not handled above. Damage is sent up the hierarchy without
 				// requiring a receiver.
@@ -532,9 +530,7 @@ public class gunfire : MonoBehaviour {
 	
 	
 	private int Comparison(RaycastHit x, RaycastHit y){
-		float compareX = x.distance;
-		float compareY = y.distance;
-		return compareX.CompareTo(compareY);
+		return x.distance.CompareTo(y.distance);
 	}
 	
 	
