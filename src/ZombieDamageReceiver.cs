@@ -220,8 +220,8 @@ public class ZombieDamageReceiver : MonoBehaviour
 		
 		if(playerstate.doubleScore > 0)
 		{
-			GameObject temp = (GameObject)Instantiate(arrowbase, hitp, Random.rotation);
-			temp.transform.LookAt(player);
+			GameObject arrow = (GameObject)Instantiate(arrowbase, hitp, Random.rotation);
+			arrow.transform.LookAt(player);
 		}
 		Detonate(isHeadDead);
     }

@@ -333,20 +333,20 @@ public class gunfire : MonoBehaviour {
 		}
 		
 		for (int i = 0; i < hits.Length; i++) {
-			BulletPenetration now_penetrateVal = hits[i].transform.GetComponent<BulletPenetration>();
+			BulletPenetration hitPenetration = hits[i].transform.GetComponent<BulletPenetration>();
 			// A hit that stops penetration is still handled in this pass, because the flag is read
 			// before it is cleared. Every hit behind it is skipped.
 			if(allPenetrated)
 			{
-				if(now_penetrateVal == null)
+				if(hitPenetration == null)
 				{
 					allPenetrated = false;
-				}else if(curpenetrationNum < now_penetrateVal.penetrateValue)
+				}else if(curpenetrationNum < hitPenetration.penetrateValue)
 				{
 					allPenetrated = false;
 				}else
 				{
-					curpenetrationNum -= now_penetrateVal.penetrateValue;
+					curpenetrationNum -= hitPenetration.penetrateValue;
 				}
 				
 				if(hits[i].collider.tag == "Floor")

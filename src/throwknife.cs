@@ -4,10 +4,10 @@ public class throwknife : MonoBehaviour {
 	public Transform knifepoint;
 	public Transform knifepoint_1;
 	public Rigidbody knife;
-	Vector3 direction1;
+	Vector3 direction;
 	public Transform player;
 	public AudioClip throwSound;
-	private Vector3 rantarget;
+	private Vector3 target;
 	private Animation zombieAnim;
 	GameObject guaiwu;
 	// Use this for initialization
@@ -89,9 +89,9 @@ public class throwknife : MonoBehaviour {
 		if(!GetComponent<ZombieDamageReceiver>().isDead)
 		{
 		
-		rantarget = player.position;
-		direction1 = rantarget - knifepoint.position;
-		Quaternion rot = Quaternion.LookRotation(direction1);
+		target = player.position;
+		direction = target - knifepoint.position;
+		Quaternion rot = Quaternion.LookRotation(direction);
 		Rigidbody newknife = Instantiate(knife, knifepoint.position, rot) as Rigidbody;
 		newknife.gameObject.SetActive(true);
 		newknife.transform.parent = transform.parent;
